@@ -201,10 +201,21 @@ namespace FenveVo
                     break;
                 }
 
+                if (bottom == 0x10000)
+                {
+                    // Each further 64 KiB opens with an extended linear address record holding
+                    // the next upper 16 bits, and the row addresses start again at 0000.
+                    top++;
+                    bb[0] = (byte)(top >> 8);
+                    bb[1] = (byte)top;
+                    str = TBinCreateLine(2, 0, LineType.HEX_EXTENDED_LINEAR_ADDR, bb);
+                    objHexWriter.WriteLine(str);
+                    bottom = 0;
+                }
                 str = TBinCreateLine(num, bottom, LineType.HEX_DATA, childTmp1);
                 objHexWriter.WriteLine(str);
-                // Rows start at 0 and step by 0x10. Addresses print as four hex digits, which
-                // covers inputs up to 64 KiB.
+                // Rows step by 0x10 within a 64 KiB segment, so addresses print as four hex
+                // digits.
                 bottom += 0x10;
                 num = ff.Read(g, 0, 16);
 
