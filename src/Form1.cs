@@ -93,7 +93,7 @@ namespace FenveVo
 
 
 
-            // The loop ends only through the return below.
+            // The loop ends at the end of the shorter file, or at the first row that differs.
             while (!flag)
             {
                 int num1=fsf1.Read(gf1, 0, 16);
@@ -102,7 +102,7 @@ namespace FenveVo
 
                 // Stops at the end of the shorter file, so trailing bytes of the longer file are
                 // not listed.
-                if (num1 < 1 || num2 < 1) return;
+                if (num1 < 1 || num2 < 1) break;
 
                 byte[] childTmp1;
                 // The last chunk may be short. Copying only num1 bytes keeps bytes left over from
@@ -122,8 +122,16 @@ namespace FenveVo
                 tbxAny.AppendText(addr.ToString("X4"));
                 string str2 = THConvertLib.THConvert.Hexbytes2String(childTmp1, ' ');
                 tbxAny.AppendText(str2 + "\r\n");
+                // A row that differs is followed by the second file's row, and the dump stops.
+                byte[] childTmp2 = new byte[num2];
+                Array.Copy(gf2, childTmp2, num2);
+                string str3 = THConvertLib.THConvert.Hexbytes2String(childTmp2, ' ');
+                flag = str3 != str2;
+                if (flag) tbxAny.AppendText(addr.ToString("X4") + str3 + "\r\n");
                 addr += 16;
    }
+            fsf1.Close();
+            fsf2.Close();
         }
 
         private void btnBack_Click(object sender, EventArgs e)

@@ -72,6 +72,7 @@ namespace FenveVo
             int tmpaddr = 0;   //一次下载的数据最后位置
             int tmptop = 0;    //一次下载的数据最前位置，记住这两个变量的值是为了后面的数据中断做准备的
             int limit = 0;
+            bool segmentOpen = false;   //set once a segment has begun, by an address record or data
 
             System.IO.StreamReader file1 = new System.IO.StreamReader(hexfile);  //读取文件
 
@@ -95,13 +96,14 @@ namespace FenveVo
                         {
                             // Upper 16 address bits, big-endian. For example, data 00 01 gives 1.
                             limit = tmphex.data[0] * 256 + tmphex.data[1];
-                            if (limit == 0) { }
+                            if (limit == 0 || !segmentOpen) { }
                             else        //分段，每次处理一个段的数据然后判断是否写入的文件的最后一个地址是否对齐，如果没有对其则填补ff在保存
                             {
                                 // Pads the rest of the segment, so the next one starts on a 65536
                                 // boundary. For example, tmpaddr 0xF000 gives 4096 bytes, which is
-                                // 4 blocks with remainder 0. Each nonzero record advances exactly
-                                // one segment, so segments must be consecutive.
+                                // 4 blocks with remainder 0. The first segment, for example 0800 in
+                                // a flash image, starts the BIN file; each later nonzero record
+                                // advances exactly one segment, so segments must be consecutive.
                                 int tmpLen = 65536 - tmpaddr;
                                 int nums = tmpLen / 1024;
                                 for (k = 0; k < nums; k++) fs.Write(bbh, 0, 1024);
@@ -109,6 +111,7 @@ namespace FenveVo
                                 fs.Write(bbh, 0, tmpresidue);
                             }
                             tmpaddr = tmptop = 0;   			//初始化参数
+                            segmentOpen = true;
                         }
                     }
                     else if (tmphex.type == LineType.HEX_START_SEG_ADDR)  //先扔着，其实这两种原来就不是一起的，只不过NewBit太倔强了，把他们绑在了一起
@@ -116,6 +119,7 @@ namespace FenveVo
                     }
                     else if(tmphex.type == LineType.HEX_DATA)
                     {
+                        segmentOpen = true;
                         if (tmphex.address >= 0x2C70) tmphex.crc = 0;  //用Hex2Bin软件转换的带有ffff,ffff,xxxx其中xxxx是checkSum值，我使用的库文件
 															//自做自己的checkSum值校验，根据测试，他的校验其实是不在乎前面是什么值的，即
 															//当使用FBL自己带过的sum值作为输入，他的输出是f7f6,但是如果你用hex2bin的ee72作为输入
@@ -241,15 +245,16 @@ namespace FenveVo
             {
                 hexline lTmpLine;
                 lTmpLine = this.TBinParseLine(line);
-                // Every line must parse. A line without ':' or with a bad checksum yields null,
-                // and reading type then throws.
-                if (lTmpLine.type != LineType.HEX_DATA)
+                // A blank line, a line without ':' or with a bad checksum yields null and is
+                // skipped, as Hex2Bin skips it.
+                if (lTmpLine != null && lTmpLine.type != LineType.HEX_DATA)
                 {
                     lBuilder.AppendFormat("{0}\r\n",line);
                 }
                 line = objHexReader.ReadLine();
             }
 
+            objHexReader.Close();
             return lBuilder.ToString();
 
         }

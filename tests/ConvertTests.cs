@@ -80,6 +80,11 @@ namespace HexBin.Tests
             expected[0x10000] = 0x11;
             Assert.Equal(expected, File.ReadAllBytes(PathOf("a.bin")));
 
+            // A flash image's first segment, here 0800, starts the BIN file.
+            File.WriteAllLines(PathOf("flash.hex"), new[] { ":020000040800F2", ":04000000DEADBEEFC4", ":00000001FF" });
+            Assert.Equal(Ok, Convert(new Hex2Bin(), PathOf("flash.hex"), PathOf("flash.bin")));
+            Assert.Equal(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF }, File.ReadAllBytes(PathOf("flash.bin")));
+
             Assert.Equal(BadPath, Convert(new Hex2Bin(), PathOf("none.hex"), PathOf("b.bin")));
         }
 
@@ -100,7 +105,7 @@ namespace HexBin.Tests
         [Fact]
         public void Form1ListsConvertsWritesBackAndCompares()
         {
-            File.WriteAllLines(PathOf("fw.hex"), Hex20);
+            File.WriteAllLines(PathOf("fw.hex"), Hex20.Concat(new[] { "" }));
             using (Form1 form = new Form1())
             {
                 form.Show();
@@ -124,6 +129,14 @@ namespace HexBin.Tests
                 any.Text = "";
                 click("btnCompare");
                 Assert.Equal("0000 00 01 02 03 04 05 06 07 08 09 0A 0B 0C 0D 0E 0F\r\n0010 10 11 12 13\r\n", any.Text);
+
+                // Compare has let go of both files, and shows the first row that differs.
+                File.WriteAllBytes(PathOf("fw.bin"), new byte[] { 0, 1, 0x99 });
+                File.WriteAllBytes(PathOf("ref.bin"), Enumerable.Range(0, 20).Select(i => (byte)i).ToArray());
+                form.Controls["tbxBin"].Text = PathOf("ref");
+                any.Text = "";
+                click("btnCompare");
+                Assert.Equal("0000 00 01 99\r\n0000 00 01 02 03 04 05 06 07 08 09 0A 0B 0C 0D 0E 0F\r\n", any.Text);
 
                 form.Controls["tbxBin"].Text = PathOf("none");
                 click("btnCompare");
