@@ -15,7 +15,9 @@ namespace HexBin.Tests
         const string Ok = "转换成功,FenveVo 感谢你的支持！";
         const string BadPath = "非法文件路径!";
 
-        // 20 bytes, 0x00 to 0x13, as Bin2Hex writes them.
+        static readonly byte[] Bin20 = Enumerable.Range(0, 20).Select(i => (byte)i).ToArray();
+
+        // Bin20 as Bin2Hex writes it.
         static readonly string[] Hex20 =
         {
             ":020000040000FA",
@@ -48,7 +50,7 @@ namespace HexBin.Tests
         [Fact]
         public void Bin2HexWindowWritesIntelHex()
         {
-            File.WriteAllBytes(PathOf("a.bin"), Enumerable.Range(0, 20).Select(i => (byte)i).ToArray());
+            File.WriteAllBytes(PathOf("a.bin"), Bin20);
 
             Assert.Equal(Ok, Convert(new Bin2Hex(), PathOf("a.bin"), PathOf("a.hex")));
             Assert.Equal(Hex20, File.ReadAllLines(PathOf("a.hex")));
@@ -119,7 +121,7 @@ namespace HexBin.Tests
 
                 click("btnConvert");
                 Assert.Equal("startOver", any.Text);
-                Assert.Equal(Enumerable.Range(0, 20).Select(i => (byte)i), File.ReadAllBytes(PathOf("fw.bin")));
+                Assert.Equal(Bin20, File.ReadAllBytes(PathOf("fw.bin")));
 
                 form.Controls["tbxHex"].Text = PathOf("back");
                 click("btnBack");
@@ -132,7 +134,7 @@ namespace HexBin.Tests
 
                 // Compare has let go of both files, and shows the first row that differs.
                 File.WriteAllBytes(PathOf("fw.bin"), new byte[] { 0, 1, 0x99 });
-                File.WriteAllBytes(PathOf("ref.bin"), Enumerable.Range(0, 20).Select(i => (byte)i).ToArray());
+                File.WriteAllBytes(PathOf("ref.bin"), Bin20);
                 form.Controls["tbxBin"].Text = PathOf("ref");
                 any.Text = "";
                 click("btnCompare");
