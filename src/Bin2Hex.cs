@@ -17,7 +17,7 @@ namespace FenveVo
         /// </summary>
         public Bin2Hex(string s1, string s2) : base(s1, s2) { }
         /**按键动作定义**/
-        public override void btnOpenHex_Click(object sender, EventArgs e)
+        public override void btnOpen_Click(object sender, EventArgs e)
         {
             OpenFileDialog fOpen = new OpenFileDialog();
             fOpen.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
@@ -26,7 +26,7 @@ namespace FenveVo
                 SourceFilePath = fOpen.FileName;
             }
         }
-        public override void btnOpenBin_Click(object sender, EventArgs e)
+        public override void btnSave_Click(object sender, EventArgs e)
         {
             // A save dialog allows a file that does not exist yet. TBinClass deletes an existing
             // file before writing.

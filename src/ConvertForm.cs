@@ -18,9 +18,8 @@ namespace FenveVo
         private System.Windows.Forms.Label lblSrcType;
         private System.Windows.Forms.Label lblDestType;
         /// <summary>
-        /// btnOpen is the source Browse button and btnSave the destination one. Their handlers keep
-        /// the names btnOpenHex_Click and btnOpenBin_Click in both subclasses, so Bin2Hex picks its
-        /// .bin source in btnOpenHex_Click.
+        /// btnOpen is the source Browse button and btnSave the destination one. Each subclass
+        /// overrides their handlers, btnOpen_Click and btnSave_Click.
         /// </summary>
         private System.Windows.Forms.Button btnOpen;
         private System.Windows.Forms.Button btnSave;
@@ -107,7 +106,7 @@ namespace FenveVo
             this.btnOpen.TabIndex = 3;
             this.btnOpen.Text = "浏览";
             this.btnOpen.UseVisualStyleBackColor = true;
-            this.btnOpen.Click += new System.EventHandler(this.btnOpenHex_Click);
+            this.btnOpen.Click += new System.EventHandler(this.btnOpen_Click);
             // 
             // btnSave
             // 
@@ -117,7 +116,7 @@ namespace FenveVo
             this.btnSave.TabIndex = 4;
             this.btnSave.Text = "浏览";
             this.btnSave.UseVisualStyleBackColor = true;
-            this.btnSave.Click += new System.EventHandler(this.btnOpenBin_Click);
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // btnConvert
             // 
@@ -287,7 +286,7 @@ namespace FenveVo
         /// <param name="sender">按键布局名</param>
         /// <param name="e">事件</param>
         /// 具体执行动作继承后重写
-        public virtual void btnOpenHex_Click(object sender, EventArgs e)
+        public virtual void btnOpen_Click(object sender, EventArgs e)
         {
             /**抽象方法**/
         }
@@ -298,7 +297,7 @@ namespace FenveVo
         /// <param name="sender">按键布局名</param>
         /// <param name="e">事件</param>
         /// 具体执行动作继承后重写
-        public virtual void btnOpenBin_Click(object sender, EventArgs e)
+        public virtual void btnSave_Click(object sender, EventArgs e)
         {
             /**抽象方法**/
         }

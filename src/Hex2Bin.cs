@@ -16,7 +16,7 @@ namespace FenveVo
         /// ConvertForm's.
         /// </summary>
         public Hex2Bin(string s1, string s2) : base(s1, s2) { }
-        public override void btnOpenHex_Click(object sender, EventArgs e)
+        public override void btnOpen_Click(object sender, EventArgs e)
         {
             OpenFileDialog fOpen = new OpenFileDialog();
             fOpen.Filter = "hex files (*.hex)|*.hex|All files (*.*)|*.*";
@@ -25,7 +25,7 @@ namespace FenveVo
                 SourceFilePath = fOpen.FileName;
             }
         }
-        public override void btnOpenBin_Click(object sender, EventArgs e)
+        public override void btnSave_Click(object sender, EventArgs e)
         {
             // A save dialog allows a new file. Hex2Bin deletes an existing destination before
             // writing.
