@@ -30,11 +30,11 @@ namespace FenveVo
         {
             // A save dialog allows a file that does not exist yet. TBinClass deletes an existing
             // file before writing.
-            SaveFileDialog fOpen = new SaveFileDialog();
-            fOpen.Filter = "hex files (*.hex)|*.hex|All files (*.*)|*.*";
-            if (fOpen.ShowDialog() == DialogResult.OK)
+            SaveFileDialog fSave = new SaveFileDialog();
+            fSave.Filter = "hex files (*.hex)|*.hex|All files (*.*)|*.*";
+            if (fSave.ShowDialog() == DialogResult.OK)
             {
-                DestinationFilePath = fOpen.FileName;
+                DestinationFilePath = fSave.FileName;
             }
         }
 

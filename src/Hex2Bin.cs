@@ -29,11 +29,11 @@ namespace FenveVo
         {
             // A save dialog allows a new file. Hex2Bin deletes an existing destination before
             // writing.
-            SaveFileDialog fOpen = new SaveFileDialog();
-            fOpen.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
-            if (fOpen.ShowDialog() == DialogResult.OK)
+            SaveFileDialog fSave = new SaveFileDialog();
+            fSave.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
+            if (fSave.ShowDialog() == DialogResult.OK)
             {
-                DestinationFilePath = fOpen.FileName;
+                DestinationFilePath = fSave.FileName;
             }
         }
         public override void btnConvert_Click(object sender, EventArgs e)
