@@ -71,7 +71,7 @@ namespace FenveVo
             // the count of bytes written for that segment.
             int tmpaddr = 0;   //一次下载的数据最后位置
             int tmptop = 0;    //一次下载的数据最前位置，记住这两个变量的值是为了后面的数据中断做准备的
-            int limit = 0;
+            int upperAddr = 0;
             bool segmentOpen = false;   //set once a segment has begun, by an address record or data
 
             System.IO.StreamReader file1 = new System.IO.StreamReader(hexfile);  //读取文件
@@ -95,8 +95,8 @@ namespace FenveVo
                         if (tmphex.length == 2)
                         {
                             // Upper 16 address bits, big-endian. For example, data 00 01 gives 1.
-                            limit = tmphex.data[0] * 256 + tmphex.data[1];
-                            if (limit == 0 || !segmentOpen) { }
+                            upperAddr = tmphex.data[0] * 256 + tmphex.data[1];
+                            if (upperAddr == 0 || !segmentOpen) { }
                             else        //分段，每次处理一个段的数据然后判断是否写入的文件的最后一个地址是否对齐，如果没有对其则填补ff在保存
                             {
                                 // Pads the rest of the segment, so the next one starts on a 65536
