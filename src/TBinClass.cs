@@ -271,10 +271,7 @@ namespace FenveVo
             // Lines without a leading ':' give null, and Hex2Bin skips them.
             if (str.StartsWith(":"))
             {
-                string lTmpStr;
-
-                lTmpStr = str.Substring(1);
-                byte[] lBuf = THConvertLib.THConvert.String2Hexbytes(lTmpStr);
+                byte[] lBuf = THConvertLib.THConvert.String2Hexbytes(str.Substring(1));
                 if (lBuf == null) return null;
 
                 byte lChk = 0;
@@ -327,11 +324,8 @@ namespace FenveVo
             //拼接数据域
             if (data != null)
             {
-                string lTmp;
-                lTmp = THConvertLib.THConvert.Hexbytes2String(data, ' ');
                 // Removes the separators so the data field is continuous hex digits.
-                lTmp = lTmp.Replace(" ", "");
-                str.Append(lTmp);
+                str.Append(THConvertLib.THConvert.Hexbytes2String(data, ' ').Replace(" ", ""));
 
             }
 
